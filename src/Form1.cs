@@ -407,7 +407,7 @@ namespace 試験タイマー
 				//　1分以上の時のみチェックボックスを有効にする
 				if( limit_time >= 60 ){
 					checkBox_tuuti.Enabled = true;
-					numericUpDown_tuuti.Enabled = true;
+					numericUpDown_tuuti.Enabled = checkBox_tuuti.Checked;
 				}
 				else{
 					checkBox_tuuti.Enabled = false;
@@ -548,10 +548,17 @@ namespace 試験タイマー
 		//　　フォームをクローズしたら位置情報を保存する
 		private void Form1_Closed(object sender, System.EventArgs e)
 		{
+			//　最小化中は画面外の位置になるので、通常の状態の位置を書き出す
+			Rectangle rs = DesktopBounds;
+			if( WindowState == FormWindowState.Minimized ){
+				rs = RestoreBounds;
+				rs.Offset( -SystemInformation.WorkingArea.X, -SystemInformation.WorkingArea.Y );
+			}
+
 			//　ウィンドウの位置情報を書き出す
 			StreamWriter outpos = new StreamWriter("position.ini", false,System.Text.Encoding.Default );
-			outpos.WriteLine(DesktopBounds.Location.X.ToString());
-			outpos.WriteLine(DesktopBounds.Location.Y.ToString());
+			outpos.WriteLine(rs.Location.X.ToString());
+			outpos.WriteLine(rs.Location.Y.ToString());
 
 			//　保存して閉じる
 			outpos.Close();
@@ -564,34 +571,39 @@ namespace 試験タイマー
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
 			//　位置情報の読み込み
-			StreamReader infile = new StreamReader("position.ini" , System.Text.Encoding.Default );
-			// position.ini must exist with two integer lines, and config.ini below must exist with
-			// two lines. Otherwise loading throws.
-			string startX = infile.ReadLine();
-			string startY = infile.ReadLine();
-			infile.Close();
+			// position.ini holds two integer lines. Without it, as at the first run, the window
+			// stays where the system places it, and without config.ini below it keeps the
+			// designer's always-on-top and opacity.
+			if( File.Exists("position.ini") ){
+				StreamReader infile = new StreamReader("position.ini" , System.Text.Encoding.Default );
+				string startX = infile.ReadLine();
+				string startY = infile.ReadLine();
+				infile.Close();
 
-			Rectangle rs = new Rectangle(int.Parse(startX),int.Parse(startY),302,200 );
-			DesktopBounds = rs;
+				Rectangle rs = new Rectangle(int.Parse(startX),int.Parse(startY),302,200 );
+				DesktopBounds = rs;
+			}
 
 			//　コンフィグ設定の読み込み
-			StreamReader reader = new StreamReader("config.ini" , System.Text.Encoding.Default );
-			// config.ini holds "True" or "False" for always-on-top, then the opacity as a
-			// percentage. For example, "70" gives Opacity 0.7.
-			string checkbox_top = reader.ReadLine();
-			string opacity = reader.ReadLine();
-			reader.Close();
+			if( File.Exists("config.ini") ){
+				StreamReader reader = new StreamReader("config.ini" , System.Text.Encoding.Default );
+				// config.ini holds "True" or "False" for always-on-top, then the opacity as a
+				// percentage. For example, "70" gives Opacity 0.7.
+				string checkbox_top = reader.ReadLine();
+				string opacity = reader.ReadLine();
+				reader.Close();
 
-			//　最前面設定
-			if( checkbox_top == "True" ){
-				TopMost = true;
-			}
-			else{
-				TopMost = false;
-			}
+				//　最前面設定
+				if( checkbox_top == "True" ){
+					TopMost = true;
+				}
+				else{
+					TopMost = false;
+				}
 
-			//　透過設定
-			Opacity = double.Parse(opacity)/100.0 ;
+				//　透過設定
+				Opacity = double.Parse(opacity)/100.0 ;
+			}
 
 		}	
 

@@ -158,39 +158,45 @@ namespace 試験タイマー
 		private void Form2_Load(object sender, System.EventArgs e)
 		{
 			//　位置情報の読み込み
-			StreamReader infile = new StreamReader("position.ini" , System.Text.Encoding.Default );
-			string startX = infile.ReadLine();
-			string startY = infile.ReadLine();
-			infile.Close();
+			// Without position.ini or config.ini, as before the main form's first close or the first
+			// OK, the dialog keeps the system's place and the designer's settings.
+			if( File.Exists("position.ini") ){
+				StreamReader infile = new StreamReader("position.ini" , System.Text.Encoding.Default );
+				string startX = infile.ReadLine();
+				string startY = infile.ReadLine();
+				infile.Close();
 
 
-		// The dialog is placed at the main form's position saved at its last close, not at its
-		// current position.
-		Rectangle rs = new Rectangle(int.Parse(startX),int.Parse(startY),302,200 );
-		this.DesktopBounds = rs;
+				// The dialog is placed at the main form's position saved at its last close, not at its
+				// current position.
+				Rectangle rs = new Rectangle(int.Parse(startX),int.Parse(startY),302,200 );
+				this.DesktopBounds = rs;
+			}
 
 			//　コンフィグ設定の読み込み
-			StreamReader reader = new StreamReader("config.ini" , System.Text.Encoding.Default );
-			string checkbox_top = reader.ReadLine();
-			string opacity = reader.ReadLine();
-			reader.Close();
+			if( File.Exists("config.ini") ){
+				StreamReader reader = new StreamReader("config.ini" , System.Text.Encoding.Default );
+				string checkbox_top = reader.ReadLine();
+				string opacity = reader.ReadLine();
+				reader.Close();
 
-			//　最前面設定
-			if( checkbox_top == "True" ){
-				// Setting Checked raises CheckedChanged when the value changes, which also sets
-				// f1.TopMost.
-				checkBox_TopForm.Checked = true;
-			}
-			else{
-				checkBox_TopForm.Checked = false;
-			}
+				//　最前面設定
+				if( checkbox_top == "True" ){
+					// Setting Checked raises CheckedChanged when the value changes, which also sets
+					// f1.TopMost.
+					checkBox_TopForm.Checked = true;
+				}
+				else{
+					checkBox_TopForm.Checked = false;
+				}
 
-			//　透過設定
-			trackBar_Opacity.Value = int.Parse(opacity);
-			// The slider above accepts only 30 to 100, so an opacity outside that range in
-			// config.ini makes loading fail.
-			label_toukaritu.Text = opacity + "%";
-			this.Opacity = double.Parse(opacity)/100.0 ;
+				//　透過設定
+				trackBar_Opacity.Value = int.Parse(opacity);
+				// The slider above accepts only 30 to 100, so an opacity outside that range in
+				// config.ini makes loading fail.
+				label_toukaritu.Text = opacity + "%";
+				this.Opacity = double.Parse(opacity)/100.0 ;
+			}
 
 		}
 

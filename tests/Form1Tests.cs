@@ -40,13 +40,19 @@ namespace 試験タイマー.Tests
 			Assert.Equal("00:00", Tray.Text);
 		}
 
+		// 初回など ini が無いときはデザイナの設定のまま起動する
 		[Fact]
-		public void Load_ThrowsWithoutConfig()
+		public void Load_KeepsDefaultsWithoutIniFiles()
 		{
+			File.Delete(Path.Combine(dir, "position.ini"));
 			File.Delete(Path.Combine(dir, "config.ini"));
-			f1 = new Form1();
 
-			Assert.Throws<FileNotFoundException>(() => Call(f1, "Form1_Load"));
+			f1 = new Form1();
+			Call(f1, "Form1_Load");
+
+			Assert.False(f1.TopMost);
+			Assert.Equal(0.7, f1.Opacity, 2);
+			Assert.Equal("00:00", Display.Text);
 		}
 
 		// 2. 時間の設定

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -57,6 +58,21 @@ namespace 試験タイマー.Tests
 			Get<TrackBar>(f2, "trackBar_Opacity").Value = 80;
 			Get<Button>(f2, "button_OK").PerformClick();
 			Assert.Equal("False" + Environment.NewLine + "80", Ini("config.ini"));
+		}
+
+		[Fact]
+		public void Dialog_OpensWithDefaultsWithoutIniFiles()
+		{
+			File.Delete(Path.Combine(dir, "position.ini"));
+			File.Delete(Path.Combine(dir, "config.ini"));
+			Start();
+			f2 = new Form2();
+			f2.f1 = f1;
+
+			Call(f2, "Form2_Load");
+
+			Assert.False(Get<CheckBox>(f2, "checkBox_TopForm").Checked);
+			Assert.Equal(70, Get<TrackBar>(f2, "trackBar_Opacity").Value);
 		}
 
 		public override void Dispose()
