@@ -19,7 +19,7 @@ namespace 試験タイマー
     {
 		// PlaySound
 		[DllImport("winmm.dll", EntryPoint = "PlaySound")]
-		private static extern bool PlaySound(string s1, IntPtr i1, int i2);
+		private static extern bool PlaySound(string pszSound, IntPtr hmod, int fdwSound);
 
 		const int SND_SYNC = 0;
 		const int SND_ASYNC = 1;
@@ -523,7 +523,7 @@ namespace 試験タイマー
 
 				//　フォームを表示する
 				PropathyForm.ShowDialog();
-				((System.ComponentModel.Component)PropathyForm).Dispose();
+				PropathyForm.Dispose();
 			}
 		}
 
